@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SceneNames : MonoBehaviour {
+
+	public const string MENU = "Menu";
+	public const string LEVELSELECTION = "LevelSelection";
+	
+	/// <summary>
+	/// GAMEPLAY and MAINSCENE name the same scene.
+	/// </summary>
+	public const string GAMEPLAY = "Level 1";
+
+	public const string MAINSCENE = "Level 1";
+
+
+}
