@@ -34,6 +34,7 @@ public class MyAdsManager : MonoBehaviour
     {
         // TotalCoins stays null until Start has run.
         TotalCoins = "TotalCashA";
+        Facebook.Unity.FB.Init();
 
     }
 
