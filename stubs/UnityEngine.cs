@@ -49,7 +49,7 @@ namespace UnityEngine
 		}
 		public void SendMessage(string method, object value = null)
 		{
-			if (!parts.OfType<MonoBehaviour>().ToList().Select(b => b.Message(method, value)).ToList().Contains(true))
+			if (parts.OfType<MonoBehaviour>().ToList().Count(b => b.Message(method, value)) == 0)
 				Debug.Log("SendMessage " + method + " has no receiver!");
 		}
 	}
