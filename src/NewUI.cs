@@ -20,13 +20,13 @@ public class NewUI : MonoBehaviour {
     void Awake()
     {
         Instance = this;
-        HideNewAllUI();
         // This only warns. The list still needs at least three entries and no fewer than allTxts,
         // or the indexing below throws.
         if (socialAmountsLocal == null || this.socialAmountsLocal.Count == 0)
         {
             Zenritro_Utils2018.jarToast("Pls change socialAmountsLocal in NewUI");
         }
+        HideNewAllUI();
     }
     void OnEnable()
     {
