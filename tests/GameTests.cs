@@ -5,12 +5,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job through the example's scene, then the rules and branches the jobs rest on.
-public class Jobs
+// Each feature through the example's scene, then the rules and branches it rests on.
+public class GameTests
 {
 	StringWriter log = new StringWriter();
 
-	public Jobs()
+	public GameTests()
 	{
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
