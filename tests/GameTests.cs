@@ -99,12 +99,12 @@ public class GameTests
 		Assert.True(Find("Buy3").GetComponent<Button>().interactable);
 		Assert.False(PlayerPrefs.HasKey("coins3onetime"));
 		Assert.Contains("Toast: Congratulations !, Ads Removed", log.ToString());
-		Assert.Equal(6, PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedTrains));
+		Assert.Equal(GlobalVariables.iTotalTrains, PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedTrains));
 		Assert.Equal(0, PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels));
 		Assert.True(PlayerPrefs.HasKey("trainsonetime") && PlayerPrefs.HasKey("trainsgiven"));
 		Assert.False(Find("Buy7").GetComponent<Button>().interactable);
 		Do("click Buy6");
-		Assert.Equal(20, PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels));
+		Assert.Equal(GlobalVariables.iTotalLevels, PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels));
 		Do("click Buy8", "click DiscountBuy");
 		Assert.Equal(3, log.ToString().Split("Levels").Length - 1);
 		Assert.Equal(2, log.ToString().Split("Levels & Cars").Length - 1);
