@@ -33,7 +33,7 @@ public static class Program
 		Add<GameManager>("GameManager");
 		var ads = Add<MyAdsManager>("MyAdsManager");
 		Add<WatchVideoPop>("WatchVideoPop");
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < c.inappIds_All.Length; i++)
 		{
 			var b = Add<Button>(i < 9 ? "Buy" + i : "DiscountBuy");
 			var l = b.gameObject.AddComponent<InappButtonLocker>();
@@ -49,7 +49,7 @@ public static class Program
 		d.socialButtons = new GameObject[3];
 		string[] social = { "Subscribe", "Like", "Follow" };
 		Action[] clicks = { ui.Subscribe, ui.LikeGame, ui.Follow };
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < social.Length; i++)
 		{
 			ui.allTxts[i] = Txt(social[i] + "Text", Btn(social[i], clicks[i]));
 			d.socialButtons[i] = Btn("Discount" + social[i], clicks[i]).gameObject;
